@@ -1,9 +1,8 @@
 using Il2CppInterop.Runtime;
 using Il2CppInterop.Runtime.InteropTypes;
+using System.Runtime.CompilerServices;
 
 namespace SpectatorHUD.Util;
-
-using Il2CppInterop.Runtime.InteropTypes.Fields;
 
 public partial class Il2CppFieldAccessor<T> where T : struct
 {
@@ -34,4 +33,11 @@ public partial class Il2CppFieldAccessor<T> where T : struct
     get => Get();
     set => Set(value);
   }
+
+  /// <summary>
+  /// Reads the T stored at the field's offset in the object's memory.
+  /// </summary>
+  private unsafe T Get() => Unsafe.Read<T>((byte*)_objectBase.Pointer + _fieldOffset);
+
+  private unsafe void Set(T value) => Unsafe.Write((byte*)_objectBase.Pointer + _fieldOffset, value);
 }

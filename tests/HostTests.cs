@@ -1,0 +1,109 @@
+using Example;
+using Il2CppSLZ.Marrow;
+using SpectatorHUD;
+
+namespace Tests;
+
+/// <summary>
+/// Plays game events through the example's host, which loads the mod as the loader does, and reads
+/// the figures the patches keep.
+/// </summary>
+public class HostTests
+{
+  static HostTests() => Host.Load();
+
+  private static void Play(params string[] lines)
+  {
+    foreach (string line in lines) Host.Play(line);
+  }
+
+  [Fact]
+  public void LoadingALevelBindsItsRigAndInventoryAndEmptiesTheHands()
+  {
+    Play("load", "ammo light 5", "grab right light", "load");
+
+    Assert.Same(Player.RigManager, HudState.RigManager);
+    Assert.Same(AmmoInventory.Instance, HudState.AmmoInventory);
+    Assert.Equal(0, HudState.TotalLightAmmo);
+    Assert.Null(HudState.RightGun);
+  }
+
+  [Fact]
+  public void HealthFollowsTheAvatarTheMachineAndRegeneration()
+  {
+    Play("load", "avatar 100", "machine 200");
+    Assert.Equal(0.5f, HudState.HealthPercentage);
+
+    Play("damage 50", "regen");
+    Assert.Equal(200f, HudState.Health);
+    Assert.Equal(1f, HudState.HealthPercentage);
+  }
+
+  [Fact]
+  public void EachHandFollowsItsGun()
+  {
+    Play("load", "ammo light 60", "grab right light", "insert right 12", "rack right");
+    Assert.Equal((12, 48, 60), (HudState.RightAmmo, HudState.RightReserve, HudState.RightTotalAmmo));
+
+    Play("grab left light", "eject right");
+    Assert.Equal((1, 59), (HudState.RightAmmo, HudState.RightReserve));
+    Assert.Equal((0, 60), (HudState.LeftAmmo, HudState.LeftTotalAmmo));
+
+    Play("release right");
+    Assert.Null(HudState.RightGun);
+    Assert.Equal((0, 0, 0), (HudState.RightAmmo, HudState.RightReserve, HudState.RightTotalAmmo));
+  }
+
+  [Fact]
+  public void TheDispensersChangeTheTotals()
+  {
+    Play("load", "grab right light", "setup 20", "gashapon light 10", "monomat heavy 5");
+
+    Assert.Equal((30, 20, 25), (HudState.TotalLightAmmo, HudState.TotalMediumAmmo, HudState.TotalHeavyAmmo));
+    Assert.Equal((30, 30), (HudState.RightTotalAmmo, HudState.RightReserve));
+  }
+
+  [Fact]
+  public void HealthIgnoresOtherRigsAndARunningTimerAndStopsAtZero()
+  {
+    Play("load", "avatar 100");
+    new Player_Health { _rigManager = new RigManager() }.SetAvatar(new Avatar { maxHealth = 50 });
+    var regen = new Player_Health._CoRegenHealth_d__78 { __4__this = new Player_Health(), _timer_5__2 = 3 };
+    regen.MoveNext();
+    Assert.Equal((100f, 100f), (HudState.Health, HudState.MaxHealth));
+
+    Play("damage 130");
+    Assert.Equal(0f, HudState.Health);
+  }
+
+  [Fact]
+  public void AddedAmmoUpdatesAHandItsClassOnlyOrNothing()
+  {
+    Play("load", "grab right light", "ammo light 30", "cartridge light 10");
+    Assert.Equal((40, 40, 40), (HudState.RightTotalAmmo, HudState.RightReserve, HudState.TotalLightAmmo));
+
+    Play("cartridge medium 20", "ammo heavy 7", "ammo special 5", "cartridge special 5");
+    Assert.Equal((40, 20, 7), (HudState.TotalLightAmmo, HudState.TotalMediumAmmo, HudState.TotalHeavyAmmo));
+    Assert.Equal(40, HudState.RightTotalAmmo);
+  }
+
+  [Fact]
+  public void SetupCountsTheOwnCartridgeOfAHandOutsideTheClasses()
+  {
+    Play("load", "cartridge special 4", "grab right special", "setup 20");
+
+    Assert.Equal((4, 4), (HudState.RightTotalAmmo, HudState.RightReserve));
+  }
+
+  [Fact]
+  public void AGunInBothHandsOrASharedCartridgeUpdatesOneHand()
+  {
+    Play("load", "grab right light", "ammo light 30", "insert right 10");
+    HudState.RightGun.Grab(Host.Hands["left"]);
+    Play("rack right", "rack right");
+    Assert.Equal((9, 10), (HudState.RightAmmo, HudState.LeftAmmo));
+
+    Play("load", "grab right light", "grab left light", "monomat light 12");
+    Assert.Equal((0, 12), (HudState.RightTotalAmmo, HudState.LeftTotalAmmo));
+  }
+}
