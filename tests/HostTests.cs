@@ -17,6 +17,20 @@ public class HostTests
     foreach (string line in lines) Host.Play(line);
   }
 
+  /// <summary>
+  /// Plays the lines and returns what the stand-in GUI printed for the last one's frame.
+  /// </summary>
+  private static string LastFrame(params string[] lines)
+  {
+    Play(lines[..^1]);
+    TextWriter console = Console.Out;
+    var frame = new StringWriter();
+    Console.SetOut(frame);
+    Host.Play(lines[^1]);
+    Console.SetOut(console);
+    return frame.ToString();
+  }
+
   [Fact]
   public void LoadingALevelBindsItsRigAndInventoryAndEmptiesTheHands()
   {
@@ -64,16 +78,13 @@ public class HostTests
   }
 
   [Fact]
-  public void HealthIgnoresOtherRigsAndARunningTimerAndStopsAtZero()
+  public void HealthIgnoresOtherRigsAndARunningTimer()
   {
     Play("load", "avatar 100");
     new Player_Health { _rigManager = new RigManager() }.SetAvatar(new Avatar { maxHealth = 50 });
     var regen = new Player_Health._CoRegenHealth_d__78 { __4__this = new Player_Health(), _timer_5__2 = 3 };
     regen.MoveNext();
     Assert.Equal((100f, 100f), (HudState.Health, HudState.MaxHealth));
-
-    Play("damage 130");
-    Assert.Equal(0f, HudState.Health);
   }
 
   [Fact]
@@ -105,5 +116,22 @@ public class HostTests
 
     Play("load", "grab right light", "grab left light", "monomat light 12");
     Assert.Equal((0, 12), (HudState.RightTotalAmmo, HudState.LeftTotalAmmo));
+  }
+
+  [Fact]
+  public void AFrameDrawsTheFiguresDownTwoColumns()
+  {
+    string frame = LastFrame("load", "avatar 100", "ammo light 60", "grab right light", "insert right 12");
+
+    Assert.Contains("[10, 10] Health: 100 / 100 (100%)", frame);
+    Assert.Contains("[25, 64] Loaded: 12", frame);
+    Assert.Contains("[25, 86] Reserve: 48", frame);
+    Assert.Contains("[235, 32] Light: 60", frame);
+  }
+
+  [Fact]
+  public void AfterDyingBelowZeroTheHudShowsZero()
+  {
+    Assert.Contains("Health: 0 / 100 (0%)", LastFrame("load", "avatar 100", "damage 130"));
   }
 }

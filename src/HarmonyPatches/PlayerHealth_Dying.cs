@@ -11,7 +11,7 @@ public static class PlayerHealth_Dying
   private static void Postfix(Player_Health __instance)
   {
     // Clamps negative health to zero so the overlay never shows a negative value at death.
-    HudState.Health = Math.Max(__instance.curr_Health, -0f);
+    HudState.Health = Math.Max(__instance.curr_Health, 0f);
     HudState.HealthPercentage = HudState.Health / HudState.MaxHealth;
   }
 }
