@@ -9,8 +9,8 @@ using UnityEngine;
 namespace Example;
 
 /// <summary>
-/// Does the loader's part: loads the mod as the loader would, then plays game events typed as lines,
-/// one a line, and draws a frame of the mod's GUI after each.
+/// Does the loader's part: loads the mod as the loader would, then plays game events typed as lines
+/// and draws a frame of the mod's GUI after each.
 /// </summary>
 public static class Host
 {

@@ -22,14 +22,10 @@ public class MelonInfoAttribute : Attribute
   {
     Type = type;
     Name = name;
-    Version = version;
-    Author = author;
   }
 
   public Type Type { get; }
   public string Name { get; }
-  public string Version { get; }
-  public string Author { get; }
 }
 
 /// <summary>
