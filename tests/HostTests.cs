@@ -107,15 +107,19 @@ public class HostTests
   }
 
   [Fact]
-  public void AGunInBothHandsOrASharedCartridgeUpdatesOneHand()
+  public void AGunInBothHandsUpdatesOneHandAndASharedCartridgeBoth()
   {
     Play("load", "grab right light", "ammo light 30", "insert right 10");
     HudState.RightGun.Grab(Host.Hands["left"]);
     Play("rack right", "rack right");
     Assert.Equal((9, 10), (HudState.RightAmmo, HudState.LeftAmmo));
 
-    Play("load", "grab right light", "grab left light", "monomat light 12");
-    Assert.Equal((0, 12), (HudState.RightTotalAmmo, HudState.LeftTotalAmmo));
+    Play("load", "grab right light", "grab left light", "cartridge light 3");
+    Assert.Equal((3, 3), (HudState.RightReserve, HudState.LeftReserve));
+    Play("ammo light 4");
+    Assert.Equal((7, 7), (HudState.RightTotalAmmo, HudState.LeftTotalAmmo));
+    Play("monomat light 5");
+    Assert.Equal((12, 12, 12), (HudState.RightTotalAmmo, HudState.LeftTotalAmmo, HudState.TotalLightAmmo));
   }
 
   [Fact]

@@ -18,7 +18,7 @@ public static class MonoMatNew_InsertMagazine
   {
     var cartridge = magazine.magazineState.cartridgeData;
     int totalForCartridge = AmmoInventory.Instance.GetCartridgeCount(cartridge);
-    // Left is tested first, so a cartridge shared by both hands updates only the left hand.
+    // A cartridge shared by both hands updates both.
     if (cartridge == HudState.LeftDefaultCartridge?.cartridge)
     {
       HudState.LeftTotalAmmo = totalForCartridge;
@@ -40,7 +40,7 @@ public static class MonoMatNew_InsertMagazine
           break;
       }
     }
-    else if (cartridge == HudState.RightDefaultCartridge?.cartridge)
+    if (cartridge == HudState.RightDefaultCartridge?.cartridge)
     {
       HudState.RightTotalAmmo = totalForCartridge;
       HudState.RightReserve = totalForCartridge - HudState.RightAmmo;
@@ -61,7 +61,7 @@ public static class MonoMatNew_InsertMagazine
           break;
       }
     }
-    else
+    else if (cartridge != HudState.LeftDefaultCartridge?.cartridge)
     {
       // Cartridges not held in either hand update only their class total; groups outside the three
       // known keys change nothing.

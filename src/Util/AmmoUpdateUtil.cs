@@ -9,8 +9,8 @@ namespace SpectatorHUD.Util;
 public static class AmmoUpdateUtil
 {
   /// <summary>
-  /// A cartridge matching the left default is checked first, so when both hands share it only the
-  /// left hand's total and reserve are refreshed here.
+  /// Each hand whose default is this cartridge has its total and reserve refreshed, both when they
+  /// share it.
   /// </summary>
   public static void UpdateReservesTargeted(CartridgeData cartridge)
   {
@@ -39,7 +39,7 @@ public static class AmmoUpdateUtil
           break;
       }
     }
-    else if (cartridge == HudState.RightDefaultCartridge?.cartridge)
+    if (cartridge == HudState.RightDefaultCartridge?.cartridge)
     {
       HudState.RightTotalAmmo = totalForCartridge;
       HudState.RightReserve = totalForCartridge - HudState.RightAmmo;
@@ -60,7 +60,7 @@ public static class AmmoUpdateUtil
           break;
       }
     }
-    else
+    else if (cartridge != HudState.LeftDefaultCartridge?.cartridge)
     {
       // Cartridges held by neither hand still refresh the class total their group belongs to;
       // other groups are ignored.
@@ -109,7 +109,7 @@ public static class AmmoUpdateUtil
           break;
       }
     }
-    else if (groupKey == HudState.RightDefaultCartridge?.groupKey)
+    if (groupKey == HudState.RightDefaultCartridge?.groupKey)
     {
       HudState.RightTotalAmmo = totalForCartridge;
       HudState.RightReserve = totalForCartridge - HudState.RightAmmo;
@@ -130,7 +130,7 @@ public static class AmmoUpdateUtil
           break;
       }
     }
-    else
+    else if (groupKey != HudState.LeftDefaultCartridge?.groupKey)
     {
       if (groupKey == HudState.LightAmmoKey)
         HudState.TotalLightAmmo = totalForCartridge;
