@@ -15,7 +15,7 @@ public static class HealthSetterMachine_SET_HEALTH
   [HarmonyPostfix]
   private static void Postfix(HealthSetterMachine __instance)
   {
-    HudState.MaxHealth = ((Health)__instance.player_Health).max_Health;
+    HudState.MaxHealth = __instance.player_Health.max_Health;
     // A maximum of zero gives an infinite or NaN percentage from float division.
     HudState.HealthPercentage = HudState.Health / HudState.MaxHealth;
   }
