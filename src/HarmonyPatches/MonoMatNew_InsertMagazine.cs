@@ -70,15 +70,8 @@ public static class MonoMatNew_InsertMagazine
         HudState.TotalLightAmmo = totalForCartridge;
       else if (groupKey == HudState.MediumAmmoKey)
         HudState.TotalMediumAmmo = totalForCartridge;
-      else
-      {
-        if (!(groupKey == HudState.HeavyAmmoKey))
-        {
-          return;
-        }
-
+      else if (groupKey == HudState.HeavyAmmoKey)
         HudState.TotalHeavyAmmo = totalForCartridge;
-      }
     }
   }
 }

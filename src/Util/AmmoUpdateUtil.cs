@@ -69,15 +69,8 @@ public static class AmmoUpdateUtil
         HudState.TotalLightAmmo = totalForCartridge;
       else if (groupKey == HudState.MediumAmmoKey)
         HudState.TotalMediumAmmo = totalForCartridge;
-      else
-      {
-        if (!(groupKey == HudState.HeavyAmmoKey))
-        {
-          return;
-        }
-
+      else if (groupKey == HudState.HeavyAmmoKey)
         HudState.TotalHeavyAmmo = totalForCartridge;
-      }
     }
   }
 
@@ -136,15 +129,8 @@ public static class AmmoUpdateUtil
         HudState.TotalLightAmmo = totalForCartridge;
       else if (groupKey == HudState.MediumAmmoKey)
         HudState.TotalMediumAmmo = totalForCartridge;
-      else
-      {
-        if (!(groupKey == HudState.HeavyAmmoKey))
-        {
-          return;
-        }
-
+      else if (groupKey == HudState.HeavyAmmoKey)
         HudState.TotalHeavyAmmo = totalForCartridge;
-      }
     }
   }
 }
