@@ -15,7 +15,7 @@ public class GUILayoutManager
   private readonly float _spaceSize;
   private readonly Rect _original;
   private readonly List<Rect> _cachedRects;
-  private int _state;
+  private int _replayIndex;
   private int _currentIndent;
   private Rect _cursor;
 
@@ -37,7 +37,7 @@ public class GUILayoutManager
   /// </summary>
   public void Start()
   {
-    _state = 0;
+    _replayIndex = 0;
   }
 
   public void End()
@@ -85,16 +85,16 @@ public class GUILayoutManager
   {
     // Cached rectangles win over the cursor, so Indent, Space and Column calls affect only newly
     // created elements.
-    if (_state < _cachedRects.Count)
+    if (_replayIndex < _cachedRects.Count)
     {
-      return _cachedRects[_state++];
+      return _cachedRects[_replayIndex++];
     }
 
     Rect rect = _cursor;
     rect.x += _indentSize * _currentIndent;
-    _state = _cachedRects.Count;
+    _replayIndex = _cachedRects.Count;
     _cachedRects.Add(rect);
-    _state++;
+    _replayIndex++;
     _cursor.y += _elementHeight + _elementSpacing;
     return rect;
   }
